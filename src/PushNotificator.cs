@@ -1,6 +1,7 @@
 using System;
 using UnityEngine;
 using UnityEngine.UI;
+using UnityEngine.iOS;
 using System.Collections.Generic;
 
 public class PushNotificator : MonoBehaviour
@@ -107,6 +108,7 @@ public class PushNotificator : MonoBehaviour
 
     public static void ClearLocalNotifications()
     {
+        NotificationServices.CancelAllLocalNotifications();
     }
 
     static string[] localNotifList = new[]{
@@ -122,6 +124,7 @@ public class PushNotificator : MonoBehaviour
         // The upper bound is exclusive, so rnd is always a valid index into localNotifList.
         int rnd = UnityEngine.Random.Range(0, localNotifList.Length);
         Debug.Log("----wklyNotification rnd::" + rnd);
+        NotificationServices.ScheduleLocalNotification(new LocalNotification { fireDate = DateTime.Now.AddSeconds(seconds), alertBody = localNotifList[rnd] });
 
         if (PlayerPrefs.HasKey("wklyNotificationID"))
         {
