@@ -50,14 +50,14 @@ public class PushNotificator : MonoBehaviour
         {
             if (additionalData.ContainsKey("coins"))
             {
-                int dataaa_Coins;
+                int data_Coins;
                 // A null value or non-numeric text fails TryParse, so no coins are added.
-                if (additionalData["coins"] != null && int.TryParse(additionalData["coins"].ToString(), out dataaa_Coins))
+                if (additionalData["coins"] != null && int.TryParse(additionalData["coins"].ToString(), out data_Coins))
                 {
                     int total_Coins = PlayerPrefs.GetInt(GlobalVariables.sTotalCoinsAvaliable);
                     // Summing in long and clamping to the int range stops wraparound: a stored
                     // int.MaxValue plus 10 stays int.MaxValue instead of turning negative.
-                    long sum_Coins = (long)total_Coins + dataaa_Coins;
+                    long sum_Coins = (long)total_Coins + data_Coins;
                     total_Coins = (int)Math.Max(int.MinValue, Math.Min(int.MaxValue, sum_Coins));
                     PlayerPrefs.SetInt(GlobalVariables.sTotalCoinsAvaliable, total_Coins);
                     gameConfigs.mee.jarToast(additionalData["coins"].ToString()+" Coins added successfully..");
@@ -65,17 +65,17 @@ public class PushNotificator : MonoBehaviour
             }
             if (additionalData.ContainsKey("train"))
             {
-                int dataaa_Train;
+                int data_Train;
                 string storedstr = PlayerPrefs.GetString(GlobalVariables.sTrainsUnlockedString, "1000000000");
                 // The range check keeps Remove from throwing on a negative or too-large index.
                 if (additionalData["train"] != null
-                    && int.TryParse(additionalData["train"].ToString(), out dataaa_Train)
-                    && dataaa_Train >= 0 && dataaa_Train < storedstr.Length)
+                    && int.TryParse(additionalData["train"].ToString(), out data_Train)
+                    && data_Train >= 0 && data_Train < storedstr.Length)
                 {
                     // Remove then Insert swaps one character, so the string keeps its length. With
                     // the default "1000000000" and train 3, the result is "1001000000".
-                    string oldstr = storedstr.Remove(dataaa_Train, 1);
-                    string newstr = oldstr.Insert(dataaa_Train, "1");
+                    string oldstr = storedstr.Remove(data_Train, 1);
+                    string newstr = oldstr.Insert(data_Train, "1");
                     PlayerPrefs.SetString(GlobalVariables.sTrainsUnlockedString, newstr);
                     string trains = PlayerPrefs.GetString(GlobalVariables.sTrainsUnlockedString);
                     Debug.Log("trains push data "+trains);
@@ -89,9 +89,9 @@ public class PushNotificator : MonoBehaviour
         }
     }
     
-    public static void setPushTag(string keyyy,string valuee)
+    public static void setPushTag(string key,string value)
     {
-        OneSignal.SendTag(keyyy, valuee);
+        OneSignal.SendTag(key, value);
     }
 
 
