@@ -102,7 +102,7 @@ public class PushNotificator : MonoBehaviour
         for (int i = 1; i < 6; i++)
         {
             // The offsets are 3, 6, 9, 12 and 15 days, since each step adds 259200 seconds.
-            ShowwklylNotification(i * 3 * 24 * 60 * 60);
+            ShowWeeklyNotification(i * 3 * 24 * 60 * 60);
         }
     }
 
@@ -119,7 +119,7 @@ public class PushNotificator : MonoBehaviour
     };
     static string localNotifText = "Lives full - Come back to Pastry Mania..!";
 
-    public static void ShowwklylNotification(int seconds)
+    public static void ShowWeeklyNotification(int seconds)
     {
         // The upper bound is exclusive, so rnd is always a valid index into localNotifList.
         int rnd = UnityEngine.Random.Range(0, localNotifList.Length);
