@@ -22,7 +22,7 @@ public class PushNotificator : MonoBehaviour
 
         OneSignal.EnableVibrate(false);
         OneSignal.EnableInAppAlertNotification(false);
-        GameConfigs2015.TesterEventIm += new GameConfigs2015.TesterIam(imtester);
+        GameConfigs2015.TesterEventIm += imtester;
     }
 
 
@@ -77,8 +77,7 @@ public class PushNotificator : MonoBehaviour
                     string oldstr = storedstr.Remove(data_Train, 1);
                     string newstr = oldstr.Insert(data_Train, "1");
                     PlayerPrefs.SetString(GlobalVariables.sTrainsUnlockedString, newstr);
-                    string trains = PlayerPrefs.GetString(GlobalVariables.sTrainsUnlockedString);
-                    Debug.Log("trains push data "+trains);
+                    Debug.Log("trains push data "+PlayerPrefs.GetString(GlobalVariables.sTrainsUnlockedString));
                 }
                 
             }
